@@ -1,0 +1,118 @@
+namespace App
+{
+	using System;
+	using System.Collections;
+	using System.IO;
+	using System.Net;
+	using System.Text;
+
+	public class ApiClient
+	{
+		private string vendorIdValue;
+
+		private string vendorKeyValue;
+
+		private string serverUrlValue;
+
+		private string versionValue;
+
+		public string venderId
+		{
+			get
+			{
+				return this.vendorIdValue;
+			}
+			set
+			{
+				this.vendorIdValue = value;
+			}
+		}
+
+		public string venderKey
+		{
+			get
+			{
+				return this.vendorKeyValue;
+			}
+			set
+			{
+				this.vendorKeyValue = value;
+			}
+		}
+
+		public string serverUrl
+		{
+			get
+			{
+				return this.serverUrlValue;
+			}
+			set
+			{
+				this.serverUrlValue = value;
+			}
+		}
+
+		public string version
+		{
+			get
+			{
+				return this.versionValue;
+			}
+			set
+			{
+				this.versionValue = value;
+			}
+		}
+
+		public ApiClient()
+		{
+			this.version = StringDecoder.DecodeString("rĲȬ̱");
+			this.venderId = SyncHelper.AppKey;
+			this.venderKey = SyncHelper.AppSecret;
+		}
+
+		public string BuildRequestUrl(OrderRequestBase request)
+		{
+			DateTime now = DateTime.Now;
+			string text = now.ToString(StringDecoder.DecodeString("")) + StringDecoder.DecodeString("*") + now.ToString(StringDecoder.DecodeString("Jŉ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("oŬ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("qŲ"));
+			string apiMethod = request.getApiMethod();
+			string appJsonParams = request.getAppJsonParams();
+			string text2 = this.Sign(appJsonParams, apiMethod, now.ToString(StringDecoder.DecodeString("")));
+			string text3 = StringDecoder.DecodeString("");
+			ArrayList arrayList = new ArrayList();
+			arrayList.Add(StringDecoder.DecodeString("") + text2);
+			arrayList.Add(StringDecoder.DecodeString("") + text);
+			arrayList.Add(StringDecoder.DecodeString("sĹȲ̬б"));
+			arrayList.Add(StringDecoder.DecodeString("") + apiMethod);
+			arrayList.Add(StringDecoder.DecodeString("") + SyncHelper.AppKey);
+			arrayList.Add(StringDecoder.DecodeString("") + appJsonParams);
+			foreach (string str in arrayList)
+			{
+				text3 = text3 + str + StringDecoder.DecodeString("'");
+			}
+			return text3.TrimEnd(new char[] {
+				'&'
+			});
+		}
+
+		public string Fetch(OrderRequestBase request)
+		{
+			string uriString = this.BuildRequestUrl(request);
+			WebRequest webRequest = WebRequest.Create(uriString);
+			HttpWebResponse httpWebResponse = (HttpWebResponse) webRequest.GetResponse();
+			Stream responseStream = httpWebResponse.GetResponseStream();
+			StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
+			string result = streamReader.ReadToEnd();
+			streamReader.Close();
+			responseStream.Close();
+			httpWebResponse.Close();
+			return result;
+		}
+
+		public string Sign(string appJsonParams, string apiMethod, string timestamp)
+		{
+			string text = this.venderKey + StringDecoder.DecodeString("") + appJsonParams + StringDecoder.DecodeString("") + apiMethod + StringDecoder.DecodeString("") + timestamp + this.version + StringDecoder.DecodeString("") + this.venderId + this.venderKey;
+			return SyncHelper.Md5Hash(text);
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace App
+{
+	using System.Runtime.Serialization.Json;
+
+	internal class ApiPlaceholder
+	{
+	}
+}

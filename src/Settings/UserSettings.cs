@@ -1,0 +1,9 @@
+namespace App.Settings {
+    
+    
+    internal sealed partial class UserSettings {
+        
+        public UserSettings() {
+        }
+    }
+}
