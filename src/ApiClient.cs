@@ -69,6 +69,7 @@ namespace App
 			this.version = StringDecoder.DecodeString("rĲȬ̱");
 			this.venderId = SyncHelper.AppKey;
 			this.venderKey = SyncHelper.AppSecret;
+			this.serverUrl = SyncHelper.ApiEndpoint;
 		}
 
 		public string BuildRequestUrl(OrderRequestBase request)
@@ -78,7 +79,7 @@ namespace App
 			string apiMethod = request.getApiMethod();
 			string appJsonParams = request.getAppJsonParams();
 			string text2 = this.Sign(appJsonParams, apiMethod, now.ToString(StringDecoder.DecodeString("")));
-			string text3 = StringDecoder.DecodeString("");
+			string text3 = this.serverUrl + "?" + StringDecoder.DecodeString("");
 			ArrayList arrayList = new ArrayList();
 			arrayList.Add(StringDecoder.DecodeString("") + text2);
 			arrayList.Add(StringDecoder.DecodeString("") + text);
