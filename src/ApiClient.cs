@@ -101,13 +101,19 @@ namespace App
 			string uriString = this.BuildRequestUrl(request);
 			WebRequest webRequest = WebRequest.Create(uriString);
 			HttpWebResponse httpWebResponse = (HttpWebResponse) webRequest.GetResponse();
-			Stream responseStream = httpWebResponse.GetResponseStream();
-			StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
-			string result = streamReader.ReadToEnd();
-			streamReader.Close();
-			responseStream.Close();
-			httpWebResponse.Close();
-			return result;
+			try
+			{
+				Stream responseStream = httpWebResponse.GetResponseStream();
+				StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
+				string result = streamReader.ReadToEnd();
+				streamReader.Close();
+				responseStream.Close();
+				return result;
+			}
+			finally
+			{
+				httpWebResponse.Close();
+			}
 		}
 
 		public string Sign(string appJsonParams, string apiMethod, string timestamp)
