@@ -75,23 +75,23 @@ namespace App
 		public string BuildRequestUrl(OrderRequestBase request)
 		{
 			DateTime now = DateTime.Now;
-			string text = now.ToString(StringDecoder.DecodeString("")) + StringDecoder.DecodeString("*") + now.ToString(StringDecoder.DecodeString("Jŉ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("oŬ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("qŲ"));
+			string timestamp = now.ToString(StringDecoder.DecodeString("")) + StringDecoder.DecodeString("*") + now.ToString(StringDecoder.DecodeString("Jŉ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("oŬ")) + StringDecoder.DecodeString("&ıɀ") + now.ToString(StringDecoder.DecodeString("qŲ"));
 			string apiMethod = request.getApiMethod();
 			string appJsonParams = request.getAppJsonParams();
-			string text2 = this.Sign(appJsonParams, apiMethod, now.ToString(StringDecoder.DecodeString("")));
-			string text3 = this.serverUrl + "?" + StringDecoder.DecodeString("");
-			ArrayList arrayList = new ArrayList();
-			arrayList.Add(StringDecoder.DecodeString("") + text2);
-			arrayList.Add(StringDecoder.DecodeString("") + text);
-			arrayList.Add(StringDecoder.DecodeString("sĹȲ̬б"));
-			arrayList.Add(StringDecoder.DecodeString("") + apiMethod);
-			arrayList.Add(StringDecoder.DecodeString("") + SyncHelper.AppKey);
-			arrayList.Add(StringDecoder.DecodeString("") + appJsonParams);
-			foreach (string str in arrayList)
+			string sign = this.Sign(appJsonParams, apiMethod, now.ToString(StringDecoder.DecodeString("")));
+			string url = this.serverUrl + "?" + StringDecoder.DecodeString("");
+			ArrayList parameters = new ArrayList();
+			parameters.Add(StringDecoder.DecodeString("") + sign);
+			parameters.Add(StringDecoder.DecodeString("") + timestamp);
+			parameters.Add(StringDecoder.DecodeString("sĹȲ̬б"));
+			parameters.Add(StringDecoder.DecodeString("") + apiMethod);
+			parameters.Add(StringDecoder.DecodeString("") + SyncHelper.AppKey);
+			parameters.Add(StringDecoder.DecodeString("") + appJsonParams);
+			foreach (string parameter in parameters)
 			{
-				text3 = text3 + str + StringDecoder.DecodeString("'");
+				url = url + parameter + StringDecoder.DecodeString("'");
 			}
-			return text3.TrimEnd(new char[] {
+			return url.TrimEnd(new char[] {
 				'&'
 			});
 		}
@@ -118,8 +118,7 @@ namespace App
 
 		public string Sign(string appJsonParams, string apiMethod, string timestamp)
 		{
-			string text = this.venderKey + StringDecoder.DecodeString("") + appJsonParams + StringDecoder.DecodeString("") + apiMethod + StringDecoder.DecodeString("") + timestamp + this.version + StringDecoder.DecodeString("") + this.venderId + this.venderKey;
-			return SyncHelper.Md5Hash(text);
+			return SyncHelper.Md5Hash(this.venderKey + StringDecoder.DecodeString("") + appJsonParams + StringDecoder.DecodeString("") + apiMethod + StringDecoder.DecodeString("") + timestamp + this.version + StringDecoder.DecodeString("") + this.venderId + this.venderKey);
 		}
 	}
 }
